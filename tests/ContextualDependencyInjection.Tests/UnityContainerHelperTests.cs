@@ -35,7 +35,7 @@ namespace ContextualDependencyInjection
         }
 
         [Fact]
-        public void NullInjectionMembersRegisterTheMappingForTheTypeOnly()
+        public void NullInjectionMembersRegisterTheMappingForTheType()
         {
             var container = new UnityContainer()
                 .RegisterType<IWeapon, Shuriken, SuperNinja>(null);
