@@ -7,34 +7,34 @@ namespace ContextualDependencyInjection
 {
     public static class UnityContainerHelper
     {
-        private static IDictionary<Type, IUnityContainer> Container { get; set; }
+        private static IDictionary<Type, IUnityContainer> ChildContainers { get; set; }
 
         public static IUnityContainer RegisterType<TFrom, TTo, TFor>(
             this IUnityContainer container,
             params InjectionMember[] injectionMembers) where TTo : TFrom
         {
-            if (Container == null)
+            if (ChildContainers == null)
             {
-                Container = new Dictionary<Type, IUnityContainer>();
+                ChildContainers = new Dictionary<Type, IUnityContainer>();
             }
 
             var forType = typeof(TFor);
 
-            if (!Container.ContainsKey(forType))
+            if (!ChildContainers.ContainsKey(forType))
             {
-                Container[forType] = container.CreateChildContainer();
+                ChildContainers[forType] = container.CreateChildContainer();
             }
 
-            return Container[forType].RegisterType<TFrom, TTo>(injectionMembers ?? new InjectionMember[0]);
+            return ChildContainers[forType].RegisterType<TFrom, TTo>(injectionMembers ?? new InjectionMember[0]);
         }
 
         public static T ResolveType<T>(this IUnityContainer container)
         {
             var type = typeof(T);
 
-            if (Container != null && Container.ContainsKey(type))
+            if (ChildContainers != null && ChildContainers.ContainsKey(type))
             {
-                return Container[type].Resolve<T>();
+                return ChildContainers[type].Resolve<T>();
             }
             else
             {
